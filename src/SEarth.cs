@@ -19,9 +19,9 @@ public class SEarth : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        // It moves down at 2 units per second while y is at least 10, so the descent stops
-        // somewhere in [8,10) and never reaches 0 unless the start position is already below 10.
-        if (transform.localPosition.y >= 10)
+        // It moves down at 2 units per second while y is above 0, so it comes to rest at or just
+        // below 0.
+        if (transform.localPosition.y > 0)
         {
             transform.Translate(new Vector3(0, -1, 0) * 2 * Time.deltaTime);
         }

@@ -90,10 +90,9 @@ public class SPauseRetryBtn : MonoBehaviour
 	//현재 스테이지의 게임 오브젝트가 없으면 찾아서 참조
 	private void CreateGams()
 	{
-		// There is no case 1, so nStageNum 1 fills nothing.
 		switch(HSingleton<HGameMng>.I.nStageNum)
 		{
-		case 0: //HStage1 : HState
+		case 1: //HStage1 : HState
 			if(Stage_1Gams == null)
 			{
 				// The cast assumes the current scene state matches nStageNum. If it does not, the
