@@ -34,15 +34,20 @@ public class GameHost
                     Tap(Number(aWords[1]), Number(aWords[2]));
                     return Status();
                 case "hit 3":
-                    GameObject other = new GameObject("Contact") { tag = aWords[2] };
-                    other.SetActive(false);
-                    sRefusal = Contact(aWords[1], "OnTriggerEnter", other.AddComponent<BoxCollider>());
-                    Object.Destroy(other);
+                    sRefusal = Contact(aWords[1], "OnTriggerEnter", target =>
+                    {
+                        GameObject other = new GameObject("Contact") { tag = aWords[2] };
+                        other.SetActive(false);
+                        Object.Destroy(other);
+                        return other.AddComponent<BoxCollider>();
+                    });
                     break;
                 case "bounce 4":
-                    GameObject target = Find(LiveStage(), aWords[1]);
-                    ContactPoint point = new ContactPoint { point = target?.transform.position ?? Vector3.zero, normal = new Vector3(Number(aWords[2]), Number(aWords[3]), 0) };
-                    sRefusal = Contact(aWords[1], "OnCollisionEnter", new Collision { contacts = new[] { point } });
+                    Vector3 normal = new Vector3(Number(aWords[2]), Number(aWords[3]), 0);
+                    sRefusal = Contact(aWords[1], "OnCollisionEnter", target => new Collision
+                    {
+                        contacts = new[] { new ContactPoint { point = target.transform.position, normal = normal } },
+                    });
                     break;
                 case "click 2":
                     sRefusal = Click(aWords[1]);
@@ -77,14 +82,15 @@ public class GameHost
         EngineLoop.Frame(fFrameStep, false, true);
     }
 
-    // A contact reaches an active object of the live stage copy whose collider is on.
-    static string Contact(string sName, string sMethod, object arg)
+    // A contact reaches an active object of the live stage copy whose collider is on; what it
+    // meets is made for that object.
+    static string Contact(string sName, string sMethod, Func<GameObject, object> makeArg)
     {
         GameObject target = Find(LiveStage(), sName);
         if (target == null) return sName + " is not in the live stage";
         Collider col = target.GetComponent<Collider>();
         if (col == null || !col.enabled) return sName + "'s collider is off";
-        target.SendMessage(sMethod, arg);
+        target.SendMessage(sMethod, makeArg(target));
         return null;
     }
 
