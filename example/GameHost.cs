@@ -2,6 +2,7 @@
 // index 2 and loads it, runs frames of 1/60 s, and turns events into taps, physics contacts and
 // NGUI button clicks, answering each with a status line.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using MHomiLibrary;
 using UnityEngine;
@@ -78,7 +79,7 @@ public class GameHost
         Input.mousePosition = new Vector3(x, y, 0);
         EngineLoop.Frame(fFrameStep, true, false);
         SPauseBtn pauseBtn = Object.FindObjectOfType<SPauseBtn>();
-        if (pauseBtn != null && x > Screen.width - 100 && y > Screen.height - 100) Call(pauseBtn.PauseBtn);
+        if (pauseBtn != null && x > Screen.width - 100 && y > Screen.height - 200) Call(pauseBtn.PauseBtn);
         EngineLoop.Frame(fFrameStep, false, true);
     }
 
@@ -179,6 +180,10 @@ public class GameHost
                 Shown(Object.FindObjectOfType<SPauseBtn>().PauseSceneGams) ? "shown" : "hidden",
                 Shown(clear.ClearSceneGams) ? "shown" : "hidden", clear.ClearEffectGams.activeSelf ? "on" : "off",
                 camera.transform.localPosition.x, camera.transform.localPosition.y);
+            List<string> cSprites = new List<string>();
+            Sprites(LiveStage(), cSprites);
+            cSprites.Sort(StringComparer.Ordinal);
+            sStatus += " | sprites " + (cSprites.Count > 0 ? string.Join(" ", cSprites) : "-");
         }
         MGameSoundMng sound = Object.FindObjectOfType<MGameSoundMng>();
         sStatus += " | timeScale " + Time.timeScale.ToString(CultureInfo.InvariantCulture)
@@ -186,6 +191,19 @@ public class GameHost
         if (EngineLoop.cLog.Count > 0) sStatus += " | log: " + string.Join("; ", EngineLoop.cLog);
         EngineLoop.cLog.Clear();
         return sStatus;
+    }
+
+    // Each active object under root whose sprite shows, with its world position in whole pixels.
+    static void Sprites(GameObject root, List<string> cSprites)
+    {
+        if (root == null || !root.activeInHierarchy) return;
+        UISprite sprite = root.GetComponent<UISprite>();
+        if (sprite != null && sprite.enabled)
+        {
+            Vector3 position = root.transform.position;
+            cSprites.Add(root.name + " " + (int)Math.Round(position.x) + "," + (int)Math.Round(position.y));
+        }
+        for (int i = 0; i < root.transform.childCount; i++) Sprites(root.transform.GetChild(i).gameObject, cSprites);
     }
 
     static string Playing(AudioSource source)

@@ -22,9 +22,9 @@ public static class GameScene
         stageMng.SceneList = new List<HState> { stage1, stage2, stage3, stage4 };
         stageMng.StageOffsetGam = Make("StageOffset", mng, 0, 0);
 
-        // The pause button covers the top-right 100 x 100 px of the screen; its window is parked
-        // off screen.
-        GameObject pauseBtn = Make("SPauseBtn", null, 590, 310);
+        // The pause button covers the top-right 100 x 200 px of the screen, the corner that the
+        // heroes' scripts take for it; its window is parked off screen.
+        GameObject pauseBtn = Make("SPauseBtn", null, 590, 260);
         SPauseBtn pauseBtnSc = pauseBtn.AddComponent<SPauseBtn>();
         pauseBtnSc.PauseSceneGams = Make("PauseScene", null, -1000, 0);
         SPauseRetryBtn retry = Make("ResumeBtn", pauseBtnSc.PauseSceneGams, 0, 50).AddComponent<SPauseRetryBtn>();
@@ -196,13 +196,15 @@ public static class GameScene
     }
 
     // An orbit at the parent's centre, an arm and, at its end, the hero facing outward with its
-    // sprite, collider, trail, tween, type marker and wall-death effect.
+    // sprite, collider (off until the hero's script shows it), trail, tween, type marker and
+    // wall-death effect.
     static T Hero<T>(GameObject parent, string sName, float fRadius, Dictionary<string, object> cParts) where T : MonoBehaviour
     {
         GameObject round = Make(sName + "Round", parent, 0, 0);
         GameObject hero = Make(sName, Make(sName + "Arm", round, 0, fRadius), 0, 0);
         hero.tag = "Missile";
         BoxCollider col = hero.AddComponent<BoxCollider>();
+        col.enabled = false;
         TweenAlpha tween = hero.AddComponent<TweenAlpha>();
         return Set(hero.AddComponent<T>(), new Dictionary<string, object>(cParts)
         {
