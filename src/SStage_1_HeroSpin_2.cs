@@ -75,10 +75,9 @@ public class SStage_1_HeroSpin_2 : MonoBehaviour {
         // Everything here waits for hero 1 to set bNextHeroDie, which it never resets.
         if (SHero_1Sc.bNextHeroDie == true)
         {
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                SHeroBCol.enabled = true;
                 SHero2Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

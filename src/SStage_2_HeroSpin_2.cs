@@ -62,10 +62,9 @@ public class SStage_2_HeroSpin_2 : MonoBehaviour
         // This waits for hero 1's bNextHeroDie, which is never reset.
         if (SHero_1Sc.bNextHeroDie == true)
         {
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                SHeroBCol.enabled = true;
                 SHero2Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

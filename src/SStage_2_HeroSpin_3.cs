@@ -83,10 +83,9 @@ public class SStage_2_HeroSpin_3 : MonoBehaviour
     {
         if (SHero_2Sc.bNextHeroDie == true)
         {
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                SHeroBCol.enabled = true;
                 SHero3Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

@@ -73,12 +73,11 @@ public class SStage_3_HeroSpin_2 : MonoBehaviour
     {
         if(SHero_1Sc.bNextHeroDie == true)
         {
-            // The collider is re-enabled every frame while active, so the trigger handler can
-            // re-arm it until the hero has been shot.
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                // The collider is armed only until the hero has been shot, so a hit that turns it
+                // off keeps it off.
+                SHeroBCol.enabled = true;
                 SHero2Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

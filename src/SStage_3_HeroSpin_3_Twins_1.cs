@@ -68,10 +68,9 @@ public class SStage_3_HeroSpin_3_Twins_1 : MonoBehaviour
     {
         if(SHero_2Sc.bNextHeroDie == true)
         {
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                SHeroBCol.enabled = true;
                 SHero3Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

@@ -78,10 +78,9 @@ public class SStage_3_HeroSpin_3_Twins_2 : MonoBehaviour
     {
         if (SHero_2Sc.bNextHeroDie == true)
         {
-            SHeroBCol.enabled = true;
-
             if (bShowDie == false)
             {
+                SHeroBCol.enabled = true;
                 SHero3Tween.enabled = true;
                 SHeroSprite.enabled = true;
             }

@@ -88,10 +88,9 @@ public class SStage_4_HeroSpin_3 : MonoBehaviour
 	{
 		if(SHero_2Sc.bNextHeroDie)
 		{	
-			SHeroBCol.enabled = true; //콜라이더 true
-
 			if(!bShowDie)
 			{
+				SHeroBCol.enabled = true; //콜라이더 true
 				SHero3Tween.enabled = true; //트윈 사용
 				SHeroSprite.enabled = true; //히어로 다시 보여짐
 			}

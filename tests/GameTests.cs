@@ -39,6 +39,13 @@ public class GameTests
         Play("frames 2");
     }
 
+    // A planet hit turns the hero's collider off for good, so the same contact cannot count again.
+    void HitPlanetOnce(string sName)
+    {
+        Play("hit " + sName + " Planet");
+        Assert.Equal(sName + "'s collider is off", host.Handle("hit " + sName + " Planet"));
+    }
+
     static void AssertHeading(Vector3 expected, Transform hero)
     {
         Vector3 heading = hero.rotation * Vector3.up;
@@ -73,7 +80,9 @@ public class GameTests
         SStage_1_HeroSpin_2 hero2 = Live<SStage_1_HeroSpin_2>("Hero2");
         Assert.False(hero2.StageEndRocket.activeSelf);
 
-        Play("tap 640 360", "hit Hero2 Planet");
+        Play("tap 640 360");
+        HitPlanetOnce("Hero2");
+        Assert.Equal(2, StageMng.nPlanetPoint);
         Assert.True(hero2.bShowDie);
         Assert.True(hero2.StageEndRocket.activeSelf);
         Play("frames 150");
@@ -114,6 +123,7 @@ public class GameTests
         Assert.False(hero2.bShowDie);
         Play("tap 640 360");
         Assert.True(hero2.bShowDie);
+        HitPlanetOnce("Hero2");
 
         float fTurn = hero3.transform.localRotation.z;
         Play("frames 10");
@@ -123,7 +133,7 @@ public class GameTests
         Play("frames 10");
         Assert.Equal(fTurn, hero3.transform.localRotation.z);
 
-        Play("hit Hero3 Planet");
+        HitPlanetOnce("Hero3");
         Assert.True(hero3.StageEndRocket.activeSelf);
         Play("frames 150");
         Assert.IsType<HStage3>(StageMng.GetCurrentScene());
@@ -139,7 +149,10 @@ public class GameTests
         Assert.True(twin1.bShowDie);
         Assert.True(Live<SStage_3_HeroSpin_3_Twins_2>("Twin2").bShowDie);
 
-        Play("hit Hero1 Planet", "hit Hero2 Planet", "hit Twin1 Planet", "frames 2");
+        Play("hit Hero1 Planet");
+        HitPlanetOnce("Hero2");
+        HitPlanetOnce("Twin1");
+        Play("frames 2");
         Assert.Equal(1, hero1.nStage_3_MonsterPoint);
         Assert.False(twin1.StageEndRocket.activeSelf);
         Play("hit Twin2 Planet", "frames 1");
@@ -165,7 +178,9 @@ public class GameTests
 
         Play("hit Monster1 Stage_4_Hero");
         Assert.Equal(1, StageMng.nPoint);
-        Play("tap 640 360", "frames 2", "tap 640 360", "hit Hero3 Planet", "frames 2");
+        Play("tap 640 360", "frames 2", "tap 640 360");
+        HitPlanetOnce("Hero3");
+        Play("frames 2");
         GameClearEffect clear = Object.FindObjectOfType<GameClearEffect>();
         Assert.Equal(0, clear.ClearSceneGams.transform.localPosition.y);
         Assert.True(clear.ClearEffectGams.activeSelf);
