@@ -151,6 +151,8 @@ public class SStage_4_HeroSpin_1 : MonoBehaviour
                         bHeroDie = true;
                         bShowDie = true;
                         SHeroTrail.enabled = true;
+                        // The first bounce measures the incoming direction from the launch point.
+                        StartVec3 = transform.position;
                     }
                 }
             }
@@ -184,8 +186,8 @@ public class SStage_4_HeroSpin_1 : MonoBehaviour
         #region 모든_벽
         if (bHeroRoundAccess == false && bNotBounceBugDie == false)
         {
-            // The incoming direction runs from the previous contact point (or start) to this
-            // contact; reflecting it about the contact normal gives the new heading.
+            // The incoming direction runs from the previous contact point (or launch point) to
+            // this contact; reflecting it about the contact normal gives the new heading.
             Vector3 incomeVec3 = Col.contacts[0].point - StartVec3;
             Vector3 normalVec3 = Col.contacts[0].normal;
 

@@ -167,12 +167,14 @@ public class GameTests
     public void StageFourHeroOneBouncesAndScoresOnTheMonsterAndHeroThreesPlanetHitShowsTheClearEffect()
     {
         StageUp(4);
+        // The earth, which hero 1 orbits, sits off the world origin.
+        GameHost.Find(GameHost.LiveStage(), "Earth").transform.localPosition = new Vector3(200, 0, 0);
         SStage_4_HeroSpin_1 hero1 = Live<SStage_4_HeroSpin_1>("Hero1");
         Play("tap 640 360");
         Assert.Same(hero1.NewHeroParent, hero1.transform.parent);
 
-        // The heading from the start to the contact, reflected off an up wall's normal.
-        Vector3 incoming = hero1.transform.position;
+        // The heading from the launch point to the contact, reflected off an up wall's normal.
+        Vector3 incoming = hero1.transform.rotation * Vector3.up;
         Play("bounce Hero1 0 -1");
         AssertHeading(new Vector3(incoming.x, -incoming.y, 0), hero1.transform);
 
