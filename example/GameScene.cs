@@ -57,7 +57,8 @@ public static class GameScene
         clear.ClearSceneGams = ending;
         clear.ClearEffectGams = Make("ClearEffect", ending, 0, 0, false);
 
-        // The prefabs stay out of play under an inactive holder until HStageN copies them.
+        // The prefabs stay out of play under an inactive holder until HStageN copies them; the
+        // pause window's resume button looks up the live copy's heroes itself.
         GameObject prefabs = Make("Prefabs", null, 0, 0, false);
         Dictionary<string, object> cScene = new Dictionary<string, object>
         {
@@ -69,27 +70,15 @@ public static class GameScene
 
         SGameObject_Stage_1 s1 = Stage1(Make("Stage_1_Prefab", prefabs, 0, 0), cScene);
         stage1.StagePrefabGam = s1.gameObject;
-        retry.Hero1Sc = s1.SSHSpinSc_1;
-        retry.Hero2Sc = s1.SSHSpinSc_2;
 
         SGameObject_Stage_2 s2 = Stage2(Make("Stage_2_Prefab", prefabs, 0, 0), cScene);
         stage2.StagePrefabGam = s2.gameObject;
-        retry.HeroStage_2_Hero1Sc = s2.Stage_2_Hero_1Sc;
-        retry.HeroStage_2_Hero2Sc = s2.Stage_2_Hero_2SC;
-        retry.HeroStage_2_Hero3Sc = s2.Stage_2_Hero_3Sc;
 
         SGameObject_Stage_3 s3 = Stage3(Make("Stage_3_Prefab", prefabs, 0, 0), cScene);
         stage3.StagePrefabGam = s3.gameObject;
-        retry.HeroStage_3_Hero1Sc = s3.Stage_3_Hero_1Sc;
-        retry.HeroStage_3_Hero2Sc = s3.Stage_3_Hero_2Sc;
-        retry.HeroStage_3_Twin_1Sc = s3.Stage_3_Twin_1Sc;
-        retry.HeroStage_3_Twin_2Sc = s3.Stage_3_Twin_2Sc;
 
         SGameObject_Stage_4 s4 = Stage4(Make("Stage_4_Prefab", prefabs, 0, 0), cScene);
         stage4.StagePrefabGam = s4.gameObject;
-        retry.HeroStage_4_Hero1Sc = s4.Stage_4_Hero_1Sc;
-        retry.HeroStage_4_Hero2Sc = s4.Stage_4_Hero_2Sc;
-        retry.HeroStage_4_Hero3Sc = s4.Stage_4_Hero_3Sc;
     }
 
     // Stage 1: the earth starts above y 0 and carries both orbits down; hero 2's orbit comes

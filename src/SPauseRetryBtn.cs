@@ -55,27 +55,40 @@ public class SPauseRetryBtn : MonoBehaviour
 		PauseBtnSc.bPauseBtnAccess = true;
 
 		//BtnNotDie = false인 곳 때문에 한번 작동 안함(초기화작업x)
-		Hero1Sc.bPauseBtnDie = false;
-		Hero2Sc.bPauseBtn2Die = false;
+		// CreateGams fills only the stages played so far, so a stage not yet reached is skipped.
+		if(Hero1Sc != null)
+		{
+			Hero1Sc.bPauseBtnDie = false;
+			Hero2Sc.bPauseBtn2Die = false;
+		}
 		PauseBtnSc.bPauseBtnNotDie = false;
 		
 		//for Stage_2
-		HeroStage_2_Hero1Sc.bPauseBtnDie = false;
-		HeroStage_2_Hero3Sc.bHeroSpin = false;
+		if(HeroStage_2_Hero1Sc != null)
+		{
+			HeroStage_2_Hero1Sc.bPauseBtnDie = false;
+			HeroStage_2_Hero3Sc.bHeroSpin = false;
+		}
 		
 		//for Stage_3
-		HeroStage_3_Hero1Sc.bPauseBtnDie = false;
-		HeroStage_3_Hero2Sc.bPauseBtn2Die = false;
-		HeroStage_3_Hero2Sc.bHeroSpin = false;
+		if(HeroStage_3_Hero1Sc != null)
+		{
+			HeroStage_3_Hero1Sc.bPauseBtnDie = false;
+			HeroStage_3_Hero2Sc.bPauseBtn2Die = false;
+			HeroStage_3_Hero2Sc.bHeroSpin = false;
+		}
 		
 		//for Stage_4
-		HeroStage_4_Hero1Sc.bPauseBtn_1_Die = false;
-		// In stage 4, bPauseAccessDie is set to true and bShootAccess is set to false, the
-		// opposite of the pattern used for the other flags.
-		HeroStage_4_Hero1Sc.bPauseAccessDie = true;
-		HeroStage_4_Hero1Sc.bShootAccess = false;
-		HeroStage_4_Hero2Sc.bPauseBtnDie = false;
-		HeroStage_4_Hero3Sc.bHeroSpin = false;
+		if(HeroStage_4_Hero1Sc != null)
+		{
+			HeroStage_4_Hero1Sc.bPauseBtn_1_Die = false;
+			// In stage 4, bPauseAccessDie is set to true and bShootAccess is set to false, the
+			// opposite of the pattern used for the other flags.
+			HeroStage_4_Hero1Sc.bPauseAccessDie = true;
+			HeroStage_4_Hero1Sc.bShootAccess = false;
+			HeroStage_4_Hero2Sc.bPauseBtnDie = false;
+			HeroStage_4_Hero3Sc.bHeroSpin = false;
+		}
 	}
 	//================================================
 	
