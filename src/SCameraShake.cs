@@ -42,9 +42,7 @@ public class SCameraShake : MonoBehaviour
                 UIRootCamera.transform.localPosition = Vector3.zero;
                 UIRoot3DCamera.transform.localPosition = Vector3.zero;
                 bHeroCol = false;
-                // This carries the last frame into the next shake instead of zeroing it, so the
-                // next shake ends one frame early.
-                fDeltaTime = Time.deltaTime;
+                fDeltaTime = 0;
             }
         }
 	}

@@ -88,11 +88,6 @@ public class SStage_3_HeroSpin_2 : MonoBehaviour
             {
                 if (Input.GetMouseButtonDown(0) && SHero_1Sc.bGameStop == false && bPauseBtn2Die == false)
                 {
-                    HeroNormalTypeGams.SetActive(false);
-                    HeroTwinTypeGams.SetActive(true);
-                    // The type swap and bHeroSpin run before the pause-corner check, so even a
-                    // pause tap stops this hero's own spin.
-                    bHeroSpin = true;
                     if (Input.mousePosition.x > Screen.width - 100)
                         if (Input.mousePosition.y > Screen.height - 200)
                         {
@@ -100,6 +95,11 @@ public class SStage_3_HeroSpin_2 : MonoBehaviour
                             return;
                         }
 
+                    // The type swap and bHeroSpin run after the pause-corner check, so a pause
+                    // tap leaves this hero's graphic and own spin as they were.
+                    HeroNormalTypeGams.SetActive(false);
+                    HeroTwinTypeGams.SetActive(true);
+                    bHeroSpin = true;
                     if (bShowDie == false)
                     {
                         bSpriteDie = true;

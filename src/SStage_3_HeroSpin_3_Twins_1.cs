@@ -82,8 +82,6 @@ public class SStage_3_HeroSpin_3_Twins_1 : MonoBehaviour
                 // the second hero fired.
                 if (Input.GetMouseButtonDown(0) && SHero_2Sc.bGameStop == false && bPauseBtn2Die == false && SHero_2Sc.bRetryError == true)
                 {
-                    HeroTwinTypeGams.SetActive(false);
-                    bHeroSpin = true;
                     if (Input.mousePosition.x > Screen.width - 100)
                         if (Input.mousePosition.y > Screen.height - 200)
                         {
@@ -91,6 +89,8 @@ public class SStage_3_HeroSpin_3_Twins_1 : MonoBehaviour
                             return;
                         }
 
+                    HeroTwinTypeGams.SetActive(false);
+                    bHeroSpin = true;
                     if (bShowDie == false)
                     {
                         bSpriteDie = true;

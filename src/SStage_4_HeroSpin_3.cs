@@ -104,12 +104,9 @@ public class SStage_4_HeroSpin_3 : MonoBehaviour
 					// taps, not launches. bPauseBtn2Die flips which side of this test counts.
 					if(!bPauseBtn2Die != (Input.mousePosition.x > Screen.width-100	&& Input.mousePosition.y > Screen.height -100)) // 안되서 작동시킴
 					{
-						HeroNormalTypeGams.SetActive(false);
-						bHeroSpin = true;
-
 						// A tap in the right 100 pixels and top 200 pixels sets bPauseBtnDie and
-						// returns without launching. bHeroSpin is already true, so the hero stops
-						// turning.
+						// returns without launching, before the type swap and bHeroSpin, so the hero
+						// keeps turning.
 						if(Input.mousePosition.x > Screen.width - 100)
 						{
 							if(Input.mousePosition.y > Screen.height - 200)
@@ -119,6 +116,9 @@ public class SStage_4_HeroSpin_3 : MonoBehaviour
 								return;
 							}
 						}
+
+						HeroNormalTypeGams.SetActive(false);
+						bHeroSpin = true;
 
 						// bShowDie latches the launch so that later taps never restart it. It also
 						// stops the ring rotation.
