@@ -20,14 +20,14 @@ public class HStage1 : HState
 	/// </summary>
 	public override void Enter(params object[] oParams)
 	{
-		string StageNum = StagePrefabGam.name+nCnt; 
+		string StageName = StagePrefabGam.name+nCnt; 
 		nCnt ++ ;
 		
 		StageGam = (GameObject)Instantiate(StagePrefabGam, Vector3.zero, Quaternion.identity,HSingletonScene<HStageMng>.I.StageOffsetGam.transform); 
-		StageGam.name =StageNum; //이름 
+		StageGam.name =StageName; //이름 
 		
 		//인스턴트로 생성된 게임오브젝트 참조
-		Stage_1_Gams = GameObject.Find(StageNum);
+		Stage_1_Gams = GameObject.Find(StageName);
 		Stage_1_Hero_1Sc = Stage_1_Gams.transform.GetComponent<SGameObject_Stage_1>().SSHSpinSc_1;
 		Stage_1_Hero_2Sc = Stage_1_Gams.transform.GetComponent<SGameObject_Stage_1>().SSHSpinSc_2;
 	}
@@ -78,14 +78,14 @@ public class HStage2 : HState
 	
 	public override void Enter(params object[] oParams)
 	{
-		string StageNum = StagePrefabGam.name+ nCnt; 
+		string StageName = StagePrefabGam.name+ nCnt; 
 		nCnt ++ ;
 		
 		StageGam = (GameObject)Instantiate(StagePrefabGam, Vector3.zero, Quaternion.identity,HSingletonScene<HStageMng>.I.StageOffsetGam.transform); 
-		StageGam.name =StageNum; //이름 
+		StageGam.name =StageName; //이름 
 		
 		//인스턴트로 생성된 게임오브젝트 참조
-		Stage_2_Gams = GameObject.Find(StageNum);
+		Stage_2_Gams = GameObject.Find(StageName);
 		Stage_2_Hero1Sc = Stage_2_Gams.GetComponent<SGameObject_Stage_2>().Stage_2_Hero_1Sc;
 		Stage_2_Hero2Sc = Stage_2_Gams.GetComponent<SGameObject_Stage_2>().Stage_2_Hero_2SC;
 		Stage_2_Hero3Sc = Stage_2_Gams.GetComponent<SGameObject_Stage_2>().Stage_2_Hero_3Sc;
@@ -132,14 +132,14 @@ public class HStage3 : HState
 	
 	public override void Enter(params object[] oParams)
 	{
-		string StageNum = StagePrefabGam.name+ nCnt; 
+		string StageName = StagePrefabGam.name+ nCnt; 
 		nCnt ++ ;
 		
 		StageGam = (GameObject)Instantiate(StagePrefabGam, Vector3.zero, Quaternion.identity,HSingletonScene<HStageMng>.I.StageOffsetGam.transform); 
-		StageGam.name =StageNum; //이름 
+		StageGam.name =StageName; //이름 
 		
 		//인스턴트로 생성된 게임오브젝트 참조
-		Stage_3_Gams = GameObject.Find(StageNum);
+		Stage_3_Gams = GameObject.Find(StageName);
 		Stage_3_Hero1Sc = Stage_3_Gams.GetComponent<SGameObject_Stage_3>().Stage_3_Hero_1Sc;
 		Stage_3_Hero2Sc = Stage_3_Gams.GetComponent<SGameObject_Stage_3>().Stage_3_Hero_2Sc;
 		Stage_3_Twin_1Sc = Stage_3_Gams.GetComponent<SGameObject_Stage_3>().Stage_3_Twin_1Sc;
@@ -188,14 +188,14 @@ public class HStage4 : HState
 	
 	public override void Enter(params object[] oParams)
 	{
-		string StageNum = StagePrefabGam.name+ nCnt; 
+		string StageName = StagePrefabGam.name+ nCnt; 
 		nCnt ++ ;
 		
 		StageGam = (GameObject)Instantiate(StagePrefabGam, Vector3.zero, Quaternion.identity,HSingletonScene<HStageMng>.I.StageOffsetGam.transform); 
-		StageGam.name =StageNum; //이름 
+		StageGam.name =StageName; //이름 
 		
 		//인스턴트로 생성된 게임오브젝트 참조
-		Stage_4_Gams = GameObject.Find(StageNum);
+		Stage_4_Gams = GameObject.Find(StageName);
 		Stage_4_Hero1Sc = Stage_4_Gams.GetComponent<SGameObject_Stage_4>().Stage_4_Hero_1Sc;
 		Stage_4_Hero2Sc = Stage_4_Gams.GetComponent<SGameObject_Stage_4>().Stage_4_Hero_2Sc;
 		Stage_4_Hero3Sc = Stage_4_Gams.GetComponent<SGameObject_Stage_4>().Stage_4_Hero_3Sc;
