@@ -102,7 +102,7 @@ public class SStage_4_HeroSpin_3 : MonoBehaviour
 				{
 					// Taps in the 100 by 100 pixel top-right corner are treated as pause-button
 					// taps, not launches. bPauseBtn2Die flips which side of this test counts.
-					if(!bPauseBtn2Die != (Input.mousePosition.x > Screen.width-100	&& Input.mousePosition.y > Screen.height -100)) // 안되서 작동시킴
+					if(bPauseBtn2Die == (Input.mousePosition.x > Screen.width-100	&& Input.mousePosition.y > Screen.height -100)) // 안되서 작동시킴
 					{
 						// A tap in the right 100 pixels and top 200 pixels sets bPauseBtnDie and
 						// returns without launching, before the type swap and bHeroSpin, so the hero
