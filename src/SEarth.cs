@@ -23,7 +23,7 @@ public class SEarth : MonoBehaviour
         // below 0.
         if (transform.localPosition.y > 0)
         {
-            transform.Translate(new Vector3(0, -1, 0) * 2 * Time.deltaTime);
+            transform.Translate(Vector3.down * 2 * Time.deltaTime);
         }
 
         // Once y is at or below 0, these objects are re-activated on every frame.
