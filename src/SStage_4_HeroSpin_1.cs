@@ -191,7 +191,7 @@ public class SStage_4_HeroSpin_1 : MonoBehaviour
             Vector3 incomeVec3 = Col.contacts[0].point - StartVec3;
             Vector3 normalVec3 = Col.contacts[0].normal;
 
-            Vector3 newVectorVec3 = (Vector3.Reflect(incomeVec3, normalVec3));
+            Vector3 newVectorVec3 = Vector3.Reflect(incomeVec3, normalVec3);
 
             // -90 because the hero moves along local up; e.g. a reflected vector (0,1) gives atan2
             // = 90, so the angle is 0 and the hero keeps moving up.
